@@ -177,8 +177,10 @@ namespace NESBigNametableEditor
                     palettes[i][j] = pickColorFromByte(Int32.Parse(paletteNums[i][j], System.Globalization.NumberStyles.HexNumber));
                 }
             }
-            // Selecting palette 1 in the default layout sets the painting mode to "palette".
+            // Selecting palette 1 shows "Painting mode: Palette". The mode itself stays empty, so
+            // the first CHR file that loads switches it to "tile".
             selectPalette(1);
+            paintingMode = "";
 
             changingColor = -1;
         }
