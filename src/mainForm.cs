@@ -1221,12 +1221,12 @@ namespace NESBigNametableEditor
             {
                 int yInd = y / metaTileSize;
                 int xInd = x / metaTileSize;
-                // Attribute cells are 64 pixels on the map (four tiles of 16 pixels). The bounds
-                // checks use the same division as the write below.
-                if (mapPalettes.Length <= y / 64) { //check if out-of-bounds first
+                // The four tiles of the 2x2 block are redrawn below, so the whole block must lie
+                // on the map. Its attribute cell then does too.
+                if (mapTiles.Length <= yInd * 2 + 1) { //check if out-of-bounds first
                     return;
                 }
-                if (mapPalettes[0].Length <= x / 64) {
+                if (mapTiles[0].Length <= xInd * 2 + 1) {
                     return;
                 }
                 mapPalettes[y / 64][x / 64][muliTop + muliLeft] = selectedPalette - 1;

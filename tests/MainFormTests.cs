@@ -180,9 +180,12 @@ namespace NESBigNametableEditor.Tests
             Ui.Key(form, Keys.D3);
             Ui.Mouse(form, "mapPanel", "MouseDown", MouseButtons.Left, 40, 40);
             Ui.Mouse(form, "mapPanel", "MouseMove", MouseButtons.Left, 100, 10);
+            // Below the 30 tile rows, inside the last attribute row: nothing to paint.
+            Ui.Mouse(form, "mapPanel", "MouseDown", MouseButtons.Left, 10, 490);
             int[][][] pals = Ui.Get<int[][][]>(form, "mapPalettes");
             Assert.AreEqual(new[] { 0, 0, 0, 2 }, pals[0][0]);
             Assert.AreEqual(new[] { 0, 2, 0, 0 }, pals[0][1]);
+            Assert.AreEqual(new[] { 0, 0, 0, 0 }, pals[7][0]);
             Bitmap bmp = Ui.Get<Bitmap>(form, "mapPanel8Bmp");
             Assert.IsTrue(Ui.Shows(bmp, 3 * 16, 3 * 16, Ui.Tile(form, 1, 0, 2)));
             Assert.IsTrue(Ui.Shows(bmp, 1 * 16, 1 * 16, Ui.Tile(form, 1, 0, 0)));
