@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Timers;
 
@@ -248,13 +249,18 @@ namespace NESBigNametableEditor
             // metatiles.
             float metatileSize = 2;
 
+            // Picks outside a shrunk metatile grid move to its edge, and map cells whose metatile
+            // is gone take the right-button metatile like new cells.
+            selectedMetatile1 = new Point(Math.Min(selectedMetatile1.X, metaGridWidth - 1), Math.Min(selectedMetatile1.Y, metaGridHeight - 1));
+            selectedMetatile2 = new Point(Math.Min(selectedMetatile2.X, metaGridWidth - 1), Math.Min(selectedMetatile2.Y, metaGridHeight - 1));
             mapMetatiles = new Point[(int)Math.Ceiling(mapHeight / metatileSize)][];
             for (int i = 0; i < mapMetatiles.Length; i++)
             {
                 mapMetatiles[i] = new Point[(int)Math.Ceiling(mapWidth / metatileSize)];
                 for (int j = 0; j < mapMetatiles[i].Length; j++)
                 {
-                    if (tempMetaMap != null && tempMetaMap.Length > i && tempMetaMap[i].Length > j)
+                    if (tempMetaMap != null && tempMetaMap.Length > i && tempMetaMap[i].Length > j
+                        && tempMetaMap[i][j].X < metaGridWidth && tempMetaMap[i][j].Y < metaGridHeight)
                     {
                         mapMetatiles[i][j] = tempMetaMap[i][j];
                     }
@@ -645,6 +651,13 @@ namespace NESBigNametableEditor
                             return;
                         }
 
+                        // The map size is kept in tiles, two per metatile in each direction. The
+                        // arrays are resized first, because the loop below writes palettes into
+                        // attribute cells that a smaller map doesn't have.
+                        mapWidth = horzSize * 2;
+                        mapHeight = vertSize * 2;
+                        InitMapArrays();
+
                         //First make new data array and fill with imported byte data
                         mapMetatiles = new Point[vertSize][];
                         for (int i = 0; i < vertSize; i++)
@@ -669,10 +682,6 @@ namespace NESBigNametableEditor
                                 mapMetaPalettes[(i - 1) / 2][(j - 1) / 2][muliTop + muliLeft] = thisPal;
                             }
                         }
-
-                        // The map size is kept in tiles, two per metatile in each direction.
-                        mapWidth = horzSize * 2;
-                        mapHeight = vertSize * 2;
                     }
 
                     // Rebuilds the bitmaps and arrays at the new size. The arrays just filled keep
@@ -1132,9 +1141,10 @@ namespace NESBigNametableEditor
                     }
                 }
 
-                // Tile bitmaps hold palette colors, so clearing chrLoaded makes the next tile
-                // panel paint rebuild them.
+                // Tile bitmaps hold palette colors, so they are rebuilt here directly: while the
+                // tile sheet is hidden its Paint handler never runs.
                 chrLoaded = false;
+                readChr();
                 tilePanel.Invalidate();
                 palette1_Panel.Invalidate();
                 palette2_Panel.Invalidate();
@@ -1440,6 +1450,11 @@ namespace NESBigNametableEditor
                 }
                 metaRBmpGr.DrawImage(drawTile, adjLoc);
             }
+            if (metatileLGroupBox.Visible)
+            {
+                // Only the metatile copy is released; sheet tiles stay in use.
+                drawTile.Dispose();
+            }
         }
 
         //Draw a single tile or metatile onto one of the offscreen bitmaps
@@ -1484,7 +1499,10 @@ namespace NESBigNametableEditor
             else if(bmp == "mapMeta")
             {
                 // 32 pixels is one metatile in metaRBmp.
-                mapPanelMetaBmpGr.DrawImage(metaRBmp.Clone(new Rectangle(tileX * 16 * 2, tileY * 16 * 2, 32, 32), System.Drawing.Imaging.PixelFormat.Undefined), adjLoc);
+                using (Bitmap metatile = metaRBmp.Clone(new Rectangle(tileX * 16 * 2, tileY * 16 * 2, 32, 32), System.Drawing.Imaging.PixelFormat.Undefined))
+                {
+                    mapPanelMetaBmpGr.DrawImage(metatile, adjLoc);
+                }
             }
         }
 
@@ -1901,6 +1919,14 @@ namespace NESBigNametableEditor
             }
 
             byte[] chrBytes = File.ReadAllBytes(chrFileName);
+            if (tiles != null)
+            {
+                // The bitmaps of the last load are released before they are replaced.
+                foreach (Bitmap tile in tiles.SelectMany(row => row.SelectMany(col => col)))
+                {
+                    tile.Dispose();
+                }
+            }
             // Bitmaps are indexed [CHR row][CHR column][palette] with all four palettes baked in,
             // so a palette color change only shows after a reload.
             tiles = new Bitmap[16][][];
@@ -2032,6 +2058,10 @@ namespace NESBigNametableEditor
             // The Graphics is kept in mapGr so drawTile and drawPalette can draw to the screen
             // between paints. Translating by AutoScrollPosition, which is negative when scrolled,
             // lines the bitmap up with the view.
+            if (mapGr != null)
+            {
+                mapGr.Dispose();
+            }
             mapGr = mapPanel.CreateGraphics();
             mapGr.TranslateTransform(mapPanel.AutoScrollPosition.X, mapPanel.AutoScrollPosition.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
             if (tiles_GroupBox.Visible)
@@ -2098,6 +2128,10 @@ namespace NESBigNametableEditor
             if (tiles == null)
             {
                 return;
+            }
+            if (metaRGr != null)
+            {
+                metaRGr.Dispose();
             }
             metaRGr = metatileRPanel.CreateGraphics();
             metaRGr.TranslateTransform(metatileRPanel.AutoScrollPosition.X, metatileRPanel.AutoScrollPosition.Y, System.Drawing.Drawing2D.MatrixOrder.Append);
@@ -2202,6 +2236,10 @@ namespace NESBigNametableEditor
             {
                 return;
             }
+            if (metaLGr != null)
+            {
+                metaLGr.Dispose();
+            }
             metaLGr = metatileLPanel.CreateGraphics();
             metaLGr.TranslateTransform(metatileLPanel.AutoScrollPosition.X, metatileLPanel.AutoScrollPosition.Y);
             metaLGr.DrawImage(metaRBmp, new Point(0, 0));
@@ -2226,22 +2264,25 @@ namespace NESBigNametableEditor
                 return;
             }
             MouseEventArgs me = (MouseEventArgs)e;
+            // Subtracting AutoScrollPosition turns the mouse point into grid coordinates.
+            int x = me.X - metatileLPanel.AutoScrollPosition.X;
+            int y = me.Y - metatileLPanel.AutoScrollPosition.Y;
             // Clicks past the grid's edge are ignored.
-            if (me.X / 32 >= metaGridWidth)
+            if (x / 32 >= metaGridWidth)
             {
                 return;
             }
-            if (me.Y / 32 >= metaGridHeight)
+            if (y / 32 >= metaGridHeight)
             {
                 return;
             }
             if (me.Button == MouseButtons.Left)
             {
-                selectedMetatile1 = new Point(me.X / 32, me.Y / 32);
+                selectedMetatile1 = new Point(x / 32, y / 32);
             }
             else if (me.Button == MouseButtons.Right)
             {
-                selectedMetatile2 = new Point(me.X / 32, me.Y / 32);
+                selectedMetatile2 = new Point(x / 32, y / 32);
             }
             metatileLPanel.Invalidate();
             paintingMode = "tile";

@@ -73,6 +73,9 @@ namespace NESBigNametableEditor.Tests
         public void MetatileGridSizeShrinksTheGrid()
         {
             form = Ui.ShowWithChr();
+            Ui.Item(form, "metatilesMapToolStripMenuItem").PerformClick();
+            Ui.Mouse(form, "metatileLPanel", "Click", MouseButtons.Left, 15 * 32 + 1, 15 * 32 + 1);
+            Ui.Mouse(form, "mapPanel", "MouseDown", MouseButtons.Left, 32 + 1, 1);
             var seen = Ui.Answer(() => Ui.Item(form, "metatileGridSizeToolStripMenuItem").PerformClick(), Size("8", "4"));
             Assert.AreEqual("Metatile grid size", seen[0]);
             Assert.AreEqual(8, Ui.Get<int>(form, "metaGridWidth"));
@@ -81,6 +84,25 @@ namespace NESBigNametableEditor.Tests
             Assert.AreEqual(4, metatiles.Length);
             Assert.AreEqual(8, metatiles[0].Length);
             Assert.AreEqual(new Size(256, 128), Ui.Get<Bitmap>(form, "metaRBmp").Size);
+            // Metatile (15, 15) is gone: the map cell takes the right-button metatile and the
+            // left pick moves to the grid's corner.
+            Assert.AreEqual(new Point(0, 0), Ui.Get<Point[][]>(form, "mapMetatiles")[0][1]);
+            Assert.AreEqual(new Point(7, 3), Ui.Get<Point>(form, "selectedMetatile1"));
+            Ui.Mouse(form, "mapPanel", "MouseDown", MouseButtons.Left, 1, 1);
+            Assert.AreEqual(new Point(7, 3), Ui.Get<Point[][]>(form, "mapMetatiles")[0][0]);
+        }
+
+        [Test]
+        public void PickingAMetatileInAScrolledGridTakesTheOneUnderTheCursor()
+        {
+            form = Ui.ShowWithChr();
+            Ui.Item(form, "metatilesMapToolStripMenuItem").PerformClick();
+            Ui.Answer(() => Ui.Item(form, "metatileGridSizeToolStripMenuItem").PerformClick(), Size("16", "20"));
+            Panel panel = Ui.Get<Panel>(form, "metatileLPanel");
+            panel.AutoScrollPosition = new Point(0, 128);
+            Assert.AreEqual(-128, panel.AutoScrollPosition.Y);
+            Ui.Mouse(form, "metatileLPanel", "Click", MouseButtons.Left, 2 * 32 + 1, 1);
+            Assert.AreEqual(new Point(2, 4), Ui.Get<Point>(form, "selectedMetatile1"));
         }
 
         [Test]
@@ -106,11 +128,13 @@ namespace NESBigNametableEditor.Tests
             Assert.AreEqual(new Point(15, 15), map[7][31]);
             Assert.IsTrue(Ui.Shows(Ui.Get<Bitmap>(form, "mapPanel8Bmp"), 26 * 16, 0, Ui.Tile(form, 10, 1, 0)));
 
-            string metatiles = Ui.Write("meta.asm", Rows(15, (i, j) => "$" + i.ToString("x") + j.ToString("x"), 16));
+            // 17x16 metatiles: past the 8x8 attribute cells of the 32x30 map.
+            string metatiles = Ui.Write("meta.asm", Rows(16, (i, j) => "$" + i.ToString("x") + (j % 16).ToString("x"), 17));
             Ui.Answer(() => import.PerformClick(), Ui.File(metatiles), Ui.Choose("metatiles_RadioButton"));
             Assert.AreEqual(new Point(3, 2), Ui.Get<Point[][]>(form, "mapMetatiles")[2][3]);
-            Assert.AreEqual(32, Ui.Get<int>(form, "mapWidth"));
-            Assert.AreEqual(30, Ui.Get<int>(form, "mapHeight"));
+            Assert.AreEqual(new Point(0, 15), Ui.Get<Point[][]>(form, "mapMetatiles")[15][16]);
+            Assert.AreEqual(34, Ui.Get<int>(form, "mapWidth"));
+            Assert.AreEqual(32, Ui.Get<int>(form, "mapHeight"));
             Bitmap metaBmp = Ui.Get<Bitmap>(form, "metaRBmp");
             Assert.IsTrue(Ui.Shows(Ui.Get<Bitmap>(form, "mapPanelMetaBmp"), 3 * 32, 2 * 32,
                 metaBmp.Clone(new Rectangle(3 * 32, 2 * 32, 32, 32), metaBmp.PixelFormat)));
