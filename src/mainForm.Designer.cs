@@ -40,7 +40,7 @@ namespace NESBigNametableEditor
             this.openCHRToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importTileMapASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportTileMapASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.importPalettteTilesASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importPaletteTilesASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportPaletteTilesASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.importMetatilesASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportMetatilesASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -100,7 +100,7 @@ namespace NESBigNametableEditor
             this.exportPalettesASMToolStripMenuItem,
             this.importTileMapASMToolStripMenuItem,
             this.exportTileMapASMToolStripMenuItem,
-            this.importPalettteTilesASMToolStripMenuItem,
+            this.importPaletteTilesASMToolStripMenuItem,
             this.exportPaletteTilesASMToolStripMenuItem,
             this.importMetatilesASMToolStripMenuItem,
             this.exportMetatilesASMToolStripMenuItem,
@@ -134,13 +134,13 @@ namespace NESBigNametableEditor
             this.exportTileMapASMToolStripMenuItem.Text = "Export \"Map\" tiles ASM...";
             this.exportTileMapASMToolStripMenuItem.Click += new System.EventHandler(this.exportMapTileASMToolStripMenuItem_Click);
             // 
-            // importPalettteTilesASMToolStripMenuItem
+            // importPaletteTilesASMToolStripMenuItem
             // 
-            this.importPalettteTilesASMToolStripMenuItem.Enabled = false;
-            this.importPalettteTilesASMToolStripMenuItem.Name = "importPalettteTilesASMToolStripMenuItem";
-            this.importPalettteTilesASMToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
-            this.importPalettteTilesASMToolStripMenuItem.Text = "Import \"Map\" palette tiles ASM...";
-            this.importPalettteTilesASMToolStripMenuItem.Click += new System.EventHandler(this.importPalettteTilesASMToolStripMenuItem_Click);
+            this.importPaletteTilesASMToolStripMenuItem.Enabled = false;
+            this.importPaletteTilesASMToolStripMenuItem.Name = "importPaletteTilesASMToolStripMenuItem";
+            this.importPaletteTilesASMToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
+            this.importPaletteTilesASMToolStripMenuItem.Text = "Import \"Map\" palette tiles ASM...";
+            this.importPaletteTilesASMToolStripMenuItem.Click += new System.EventHandler(this.importPaletteTilesASMToolStripMenuItem_Click);
             // 
             // exportPaletteTilesASMToolStripMenuItem
             // 
@@ -600,7 +600,7 @@ namespace NESBigNametableEditor
         private StatusStrip statusStrip;
         private ToolStripStatusLabel paintingMode_Label;
         private Button fillWithPalette_Button;
-        private ToolStripMenuItem importPalettteTilesASMToolStripMenuItem;
+        private ToolStripMenuItem importPaletteTilesASMToolStripMenuItem;
         private ToolStripMenuItem exportPaletteTilesASMToolStripMenuItem;
         private Label chrLoading_Label;
         private ToolStripMenuItem importMetatilesASMToolStripMenuItem;

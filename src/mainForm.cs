@@ -749,7 +749,7 @@ namespace NESBigNametableEditor
         }
 
         //Read palette map from assembly file
-        private void importPalettteTilesASMToolStripMenuItem_Click(object sender, System.EventArgs e)
+        private void importPaletteTilesASMToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "6502 Assembly (*.asm) | *.asm";
@@ -1998,7 +1998,7 @@ namespace NESBigNametableEditor
             exportPalettesASMToolStripMenuItem.Enabled = true;
             importTileMapASMToolStripMenuItem.Enabled = true;
             exportTileMapASMToolStripMenuItem.Enabled = true;
-            importPalettteTilesASMToolStripMenuItem.Enabled = true;
+            importPaletteTilesASMToolStripMenuItem.Enabled = true;
             exportPaletteTilesASMToolStripMenuItem.Enabled = true;
             importMetatilesASMToolStripMenuItem.Enabled = true;
             exportMetatilesASMToolStripMenuItem.Enabled = true;

@@ -191,7 +191,7 @@ namespace NESBigNametableEditor.Tests
         {
             form = Ui.ShowWithChr();
             ToolStripMenuItem export = Ui.Item(form, "exportPaletteTilesASMToolStripMenuItem");
-            ToolStripMenuItem import = Ui.Item(form, "importPalettteTilesASMToolStripMenuItem");
+            ToolStripMenuItem import = Ui.Item(form, "importPaletteTilesASMToolStripMenuItem");
             Ui.Key(form, Keys.D3);
             Ui.Mouse(form, "mapPanel", "MouseDown", MouseButtons.Left, 40, 40);
             Ui.Mouse(form, "mapPanel", "MouseDown", MouseButtons.Left, 64 + 1, 1);

@@ -60,7 +60,7 @@ namespace NESBigNametableEditor.Tests
         [Test]
         public void MapPaletteTilesMustMatchTheMapSize()
         {
-            string item = "importPalettteTilesASMToolStripMenuItem";
+            string item = "importPaletteTilesASMToolStripMenuItem";
             string row8 = "\t.db " + string.Join(", ", Enumerable.Repeat("%01010101", 8)) + "\n";
             string row9 = "\t.db " + string.Join(", ", Enumerable.Repeat("%01010101", 9)) + "\n";
             Assert.AreEqual("Each byte in ASM file must be preceded by a %!",
