@@ -78,8 +78,8 @@ namespace NESBigNametableEditor
             this.metatileLGroupBox = new System.Windows.Forms.GroupBox();
             this.metatileLPanel = new System.Windows.Forms.Panel();
             this.exportPalettesASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.importMetatileGridPalettesASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.exportMetatileGridPalettesASMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importMetatileGridPalettesCSVToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportMetatileGridPalettesCSVToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip.SuspendLayout();
             this.tilePanel.SuspendLayout();
             this.tiles_GroupBox.SuspendLayout();
@@ -104,8 +104,8 @@ namespace NESBigNametableEditor
             this.exportPaletteTilesASMToolStripMenuItem,
             this.importMetatilesASMToolStripMenuItem,
             this.exportMetatilesASMToolStripMenuItem,
-            this.importMetatileGridPalettesASMToolStripMenuItem,
-            this.exportMetatileGridPalettesASMToolStripMenuItem,
+            this.importMetatileGridPalettesCSVToolStripMenuItem,
+            this.exportMetatileGridPalettesCSVToolStripMenuItem,
             this.aboutToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(94, 20);
@@ -520,21 +520,21 @@ namespace NESBigNametableEditor
             this.exportPalettesASMToolStripMenuItem.Text = "Export palettes ASM...";
             this.exportPalettesASMToolStripMenuItem.Click += new System.EventHandler(this.exportPalettesASMToolStripMenuItem_Click);
             // 
-            // importMetatileGridPalettesASMToolStripMenuItem
+            // importMetatileGridPalettesCSVToolStripMenuItem
             // 
-            this.importMetatileGridPalettesASMToolStripMenuItem.Enabled = false;
-            this.importMetatileGridPalettesASMToolStripMenuItem.Name = "importMetatileGridPalettesASMToolStripMenuItem";
-            this.importMetatileGridPalettesASMToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
-            this.importMetatileGridPalettesASMToolStripMenuItem.Text = "Import \"Metatiles\" palette tiles CSV...";
-            this.importMetatileGridPalettesASMToolStripMenuItem.Click += new System.EventHandler(this.importMetatileGridPalettesASMToolStripMenuItem_Click);
+            this.importMetatileGridPalettesCSVToolStripMenuItem.Enabled = false;
+            this.importMetatileGridPalettesCSVToolStripMenuItem.Name = "importMetatileGridPalettesCSVToolStripMenuItem";
+            this.importMetatileGridPalettesCSVToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
+            this.importMetatileGridPalettesCSVToolStripMenuItem.Text = "Import \"Metatiles\" palette tiles CSV...";
+            this.importMetatileGridPalettesCSVToolStripMenuItem.Click += new System.EventHandler(this.importMetatileGridPalettesCSVToolStripMenuItem_Click);
             // 
-            // exportMetatileGridPalettesASMToolStripMenuItem
+            // exportMetatileGridPalettesCSVToolStripMenuItem
             // 
-            this.exportMetatileGridPalettesASMToolStripMenuItem.Enabled = false;
-            this.exportMetatileGridPalettesASMToolStripMenuItem.Name = "exportMetatileGridPalettesASMToolStripMenuItem";
-            this.exportMetatileGridPalettesASMToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
-            this.exportMetatileGridPalettesASMToolStripMenuItem.Text = "Export \"Metatiles\" palette tiles CSV...";
-            this.exportMetatileGridPalettesASMToolStripMenuItem.Click += new System.EventHandler(this.exportMetatileGridPalettesASMToolStripMenuItem_Click);
+            this.exportMetatileGridPalettesCSVToolStripMenuItem.Enabled = false;
+            this.exportMetatileGridPalettesCSVToolStripMenuItem.Name = "exportMetatileGridPalettesCSVToolStripMenuItem";
+            this.exportMetatileGridPalettesCSVToolStripMenuItem.Size = new System.Drawing.Size(267, 22);
+            this.exportMetatileGridPalettesCSVToolStripMenuItem.Text = "Export \"Metatiles\" palette tiles CSV...";
+            this.exportMetatileGridPalettesCSVToolStripMenuItem.Click += new System.EventHandler(this.exportMetatileGridPalettesCSVToolStripMenuItem_Click);
             // 
             // mainForm
             // 
@@ -621,8 +621,8 @@ namespace NESBigNametableEditor
         private GroupBox metatileLGroupBox;
         private Panel metatileLPanel;
         private ToolStripMenuItem importPalettesASMToolStripMenuItem;
-        private ToolStripMenuItem importMetatileGridPalettesASMToolStripMenuItem;
-        private ToolStripMenuItem exportMetatileGridPalettesASMToolStripMenuItem;
+        private ToolStripMenuItem importMetatileGridPalettesCSVToolStripMenuItem;
+        private ToolStripMenuItem exportMetatileGridPalettesCSVToolStripMenuItem;
         private ToolStripMenuItem exportPalettesASMToolStripMenuItem;
     }
 }

@@ -996,7 +996,7 @@ namespace NESBigNametableEditor
         }
 
         //Read metatiles palettes grid from CSV
-        private void importMetatileGridPalettesASMToolStripMenuItem_Click(object sender, EventArgs e)
+        private void importMetatileGridPalettesCSVToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "CSV (comma delimited) (*.csv) | *.csv";
@@ -1079,7 +1079,7 @@ namespace NESBigNametableEditor
         }
 
         //save metatiles grid palettes to CSV
-        private void exportMetatileGridPalettesASMToolStripMenuItem_Click(object sender, EventArgs e)
+        private void exportMetatileGridPalettesCSVToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string output = "";
 
@@ -2002,8 +2002,8 @@ namespace NESBigNametableEditor
             exportPaletteTilesASMToolStripMenuItem.Enabled = true;
             importMetatilesASMToolStripMenuItem.Enabled = true;
             exportMetatilesASMToolStripMenuItem.Enabled = true;
-            importMetatileGridPalettesASMToolStripMenuItem.Enabled = true;
-            exportMetatileGridPalettesASMToolStripMenuItem.Enabled = true;
+            importMetatileGridPalettesCSVToolStripMenuItem.Enabled = true;
+            exportMetatileGridPalettesCSVToolStripMenuItem.Enabled = true;
 
             // Set only when no mode has been chosen yet.
             if (paintingMode == "")

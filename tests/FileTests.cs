@@ -108,16 +108,16 @@ namespace NESBigNametableEditor.Tests
         public void MetatilePalettesCsvRoundTripsAndMustMatchTheGrid()
         {
             Assert.AreEqual(string.Concat(Enumerable.Repeat(string.Join(",", Enumerable.Repeat("0", 16)) + "\n", 16)),
-                Export("exportMetatileGridPalettesASMToolStripMenuItem", "pal.csv"));
+                Export("exportMetatileGridPalettesCSVToolStripMenuItem", "pal.csv"));
             string mine = string.Concat(Enumerable.Range(0, 16).Select(i =>
                 string.Join(",", Enumerable.Range(0, 16).Select(j => ((i + j) % 4).ToString())) + "\n"));
-            Import("importMetatileGridPalettesASMToolStripMenuItem", "mine.csv", mine);
+            Import("importMetatileGridPalettesCSVToolStripMenuItem", "mine.csv", mine);
             Assert.AreEqual(3, Ui.Get<int[][]>(form, "metaPalettes")[1][2]);
-            Assert.AreEqual(mine, Export("exportMetatileGridPalettesASMToolStripMenuItem", "again.csv"));
+            Assert.AreEqual(mine, Export("exportMetatileGridPalettesCSVToolStripMenuItem", "again.csv"));
 
             string narrow = string.Concat(Enumerable.Repeat(string.Join(",", Enumerable.Repeat("1", 15)) + "\n", 16));
             Assert.AreEqual("Metatile palette grid provided isn't wide enough!\nWidth of grid provided: 15\nCurrent width of metatile grid: 16",
-                Import("importMetatileGridPalettesASMToolStripMenuItem", "narrow.csv", narrow, Ui.Click("OK"))[0]);
+                Import("importMetatileGridPalettesCSVToolStripMenuItem", "narrow.csv", narrow, Ui.Click("OK"))[0]);
             Assert.AreEqual(3, Ui.Get<int[][]>(form, "metaPalettes")[1][2]);
         }
     }
