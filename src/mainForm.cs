@@ -294,8 +294,8 @@ namespace NESBigNametableEditor
                     {
                         // Four tiles per metatile, indexed 0 top left, 1 top right, 2 bottom left,
                         // 3 bottom right.
-                        metatiles[i][j] = new Point[(int)Math.Pow(2, 2)];
-                        for (int k = 0; k < Math.Pow(2, 2); k++)
+                        metatiles[i][j] = new Point[4];
+                        for (int k = 0; k < 4; k++)
                         {
                             metatiles[i][j][k] = new Point(selectedTile2.X, selectedTile2.Y);
                         }
@@ -929,7 +929,7 @@ namespace NESBigNametableEditor
                 }
 
                 // Each metatile takes four "$" bytes, so 64 bytes in a row give 16 metatiles.
-                int horzSize = (tilesStr.Length - tilesStr.Replace("$", "").Length) / vertSize / (int)Math.Pow(2, 2);
+                int horzSize = (tilesStr.Length - tilesStr.Replace("$", "").Length) / vertSize / 4;
                 if (horzSize == 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Each byte in ASM file must be preceded by a $!", "Error");
@@ -946,7 +946,7 @@ namespace NESBigNametableEditor
                     metatiles[i] = new Point[horzSize][];
                     for(int j = 0; j < horzSize; j++)
                     {
-                        metatiles[i][j] = new Point[(int)Math.Pow(2, 2)];
+                        metatiles[i][j] = new Point[4];
                     }
                 }
 
@@ -958,7 +958,7 @@ namespace NESBigNametableEditor
                     {
                         // Four consecutive bytes make one metatile in quadrant order, so the sixth
                         // byte (j = 6) goes to metatile 1, quadrant 1.
-                        metatiles[i - 1][(j - 1) / (int)Math.Pow(2, 2)][(j - 1) % (int)Math.Pow(2, 2)] = new Point(Int32.Parse(chars[j][1].ToString(), System.Globalization.NumberStyles.HexNumber),
+                        metatiles[i - 1][(j - 1) / 4][(j - 1) % 4] = new Point(Int32.Parse(chars[j][1].ToString(), System.Globalization.NumberStyles.HexNumber),
                             Int32.Parse(chars[j][0].ToString(), System.Globalization.NumberStyles.HexNumber));
                     }
                 }
@@ -980,7 +980,7 @@ namespace NESBigNametableEditor
                 output += "\t.db ";
                 for (int j = 0; j < metatiles[i].Length; ++j)
                 {
-                    for (int k = 0; k < Math.Pow(2, 2); k++)
+                    for (int k = 0; k < 4; k++)
                     {
                         // Writes four bytes per metatile in quadrant order 0 to 3, with a space
                         // between metatiles, which is the layout the metatile import reads.
@@ -1117,7 +1117,7 @@ namespace NESBigNametableEditor
                     return;
                 }
 
-                int horzSize = (filesStr.Length - filesStr.Replace("$", "").Length) / vertSize / (int)Math.Pow(2, 2);
+                int horzSize = (filesStr.Length - filesStr.Replace("$", "").Length) / vertSize / 4;
                 if (horzSize == 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Each byte in ASM file must be preceded by a $!", "Error");
