@@ -1266,7 +1266,7 @@ namespace NESBigNametableEditor
                 if(metaPalettes[0].Length <= x / metaTileSizeBig) {
                     return;
                 }
-                metaPalettes[y / 32][x / 32] = selectedPalette - 1;
+                metaPalettes[y / metaTileSizeBig][x / metaTileSizeBig] = selectedPalette - 1;
 
                 //update metatile panel graphics too
                 for (int i = 0; i < 2; i++)
@@ -1274,7 +1274,7 @@ namespace NESBigNametableEditor
                     for (int j = 0; j < 2; j++)
                     {
                         // A metatile is 32 pixels and each of its tiles 16, at a scale of 2.
-                        Point startPoint = new Point(((x / metaTileSizeBig) * 16 * 2) + j * 8 * 2, (y / metaTileSizeBig) * 16 * 2 + i * 8 * 2);
+                        Point startPoint = new Point(((x / metaTileSizeBig) * 16 * METATILE_SCALE) + j * 8 * METATILE_SCALE, (y / metaTileSizeBig) * 16 * METATILE_SCALE + i * 8 * METATILE_SCALE);
                         Point metatilePoint = metatiles[y / metaTileSizeBig][x / metaTileSizeBig][i * 2 + j];
                         if(!fill)
                         {
@@ -1403,7 +1403,7 @@ namespace NESBigNametableEditor
             int mulTop = ((y / 32) % 2) * 2;
             // Map tiles take their palette from their attribute quadrant; metatile-grid tiles take
             // it from their metatile.
-            int pal = (map_GroupBox.Visible ? mapPalettes[y / 64][x / 64][mulTop + mulLeft] : metaPalettes[y / 32][x / 32]);
+            int pal = (map_GroupBox.Visible ? mapPalettes[y / 64][x / 64][mulTop + mulLeft] : metaPalettes[y / metaTileSizeBig][x / metaTileSizeBig]);
 
             Bitmap drawTile;
             if (!metatileLGroupBox.Visible)
@@ -1417,10 +1417,10 @@ namespace NESBigNametableEditor
                 {
                     // The metatile is copied from the rendered metatile grid, already colored with
                     // its own palette.
-                    drawTile = metaRBmp.Clone(new Rectangle(selectedMetatile1.X * 16 * 2, selectedMetatile1.Y * 16 * 2, 32, 32), System.Drawing.Imaging.PixelFormat.Undefined);
+                    drawTile = metaRBmp.Clone(new Rectangle(selectedMetatile1.X * 16 * METATILE_SCALE, selectedMetatile1.Y * 16 * METATILE_SCALE, 32, 32), System.Drawing.Imaging.PixelFormat.Undefined);
                 } else
                 {
-                    drawTile = metaRBmp.Clone(new Rectangle(selectedMetatile2.X * 16 * 2, selectedMetatile2.Y * 16 * 2, 32, 32), System.Drawing.Imaging.PixelFormat.Undefined);
+                    drawTile = metaRBmp.Clone(new Rectangle(selectedMetatile2.X * 16 * METATILE_SCALE, selectedMetatile2.Y * 16 * METATILE_SCALE, 32, 32), System.Drawing.Imaging.PixelFormat.Undefined);
                 }
             }
 
@@ -1499,7 +1499,7 @@ namespace NESBigNametableEditor
             else if(bmp == "mapMeta")
             {
                 // 32 pixels is one metatile in metaRBmp.
-                using (Bitmap metatile = metaRBmp.Clone(new Rectangle(tileX * 16 * 2, tileY * 16 * 2, 32, 32), System.Drawing.Imaging.PixelFormat.Undefined))
+                using (Bitmap metatile = metaRBmp.Clone(new Rectangle(tileX * 16 * METATILE_SCALE, tileY * 16 * METATILE_SCALE, 32, 32), System.Drawing.Imaging.PixelFormat.Undefined))
                 {
                     mapPanelMetaBmpGr.DrawImage(metatile, adjLoc);
                 }
