@@ -877,8 +877,7 @@ namespace NESBigNametableEditor
                         }
                         output += ", ";
                     }
-                    // Removes the trailing ", ".
-                    output = output.Substring(0, output.Length - 2); //remove trailing comma
+                    output = output.Substring(0, output.Length - 2); //remove trailing comma and space
                     output += '\n'; //add newline to end of each line
                 }
             } else { //export metatile nametable
@@ -899,7 +898,7 @@ namespace NESBigNametableEditor
                         }
                         output += ", ";
                     }
-                    output = output.Substring(0, output.Length - 2); //remove trailing comma
+                    output = output.Substring(0, output.Length - 2); //remove trailing comma and space
                     output += '\n'; //add newline to end of each line
                 }
             }
@@ -1168,7 +1167,6 @@ namespace NESBigNametableEditor
                 }
                 output += ' ';
             }
-            // Removes the trailing space and comma.
             output = output.Substring(0, output.Length - 2); //remove trailing space and comma
             output += '\n'; //add newline
 
@@ -1239,7 +1237,7 @@ namespace NESBigNametableEditor
                 if (mapTiles[0].Length <= xInd * 2 + 1) {
                     return;
                 }
-                mapPalettes[y / 64][x / 64][muliTop + muliLeft] = selectedPalette - 1;
+                mapPalettes[y / metaTileSizeBig][x / metaTileSizeBig][muliTop + muliLeft] = selectedPalette - 1;
                 // During a fill only the offscreen bitmap is updated, and the caller blits it once
                 // at the end.
                 if(!fill)
